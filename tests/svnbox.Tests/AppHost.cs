@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using svnbox;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace svnbox.Tests
+{
+    /// <summary>
+    /// Starts the program once for all tests as a first start does (no profile yet), with the
+    /// main form's message loop on its own thread, and a repository served by svnserve.
+    /// </summary>
+    public sealed class AppHost : IDisposable
+    {
+        public readonly SvnServer Server = new SvnServer();
+
+        /// <summary>What the first start left, taken before any test changes it.</summary>
+        public string[] ProfilesAtStart;
+        public string FirstProfileCopy;
+        public bool SettingsOpenAtStart;
+
+        public AppHost()
+        {
+            foreach (string dir in new[] { "Profile", "Language", "Logs" })
+                if (Directory.Exists(Path.Combine(Application.StartupPath, dir)))
+                    Directory.Delete(Path.Combine(Application.StartupPath, dir), true);
+
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread ui = new Thread(() =>
+            {
+                App.Load();
+                frmMain main = new frmMain();
+                main.Shown += (o, e) =>
+                {
+                    ProfilesAtStart = Directory.GetFiles(App.ProfilsPath, "*.ini");
+                    FirstProfileCopy = Path.Combine(Server.Root, "first.ini");
+                    File.Copy(ProfilesAtStart[0], FirstProfileCopy);
+                    SettingsOpenAtStart = App.ProfileForm.Visible;
+                    shown.Set();
+                };
+                Application.Run(main);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(30000), "the main form did not start");
+        }
+
+        /// <summary>Runs the action on the main form's thread, as a click does.</summary>
+        public static void Ui(Action action)
+        {
+            App.MainForm.Invoke(action);
+        }
+
+        /// <summary>Waits up to the time given for the condition to hold.</summary>
+        public static bool WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(200);
+            }
+            return true;
+        }
+
+        public void Dispose()
+        {
+            Ui(() => App.Stop());
+            Server.Dispose();
+        }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppHost> { }
+}
