@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using svnbox;
@@ -55,8 +56,18 @@ namespace svnbox.Tests
             App.MainForm.Invoke(action);
         }
 
-        /// <summary>Waits up to the time given for the condition to hold.</summary>
-        public static bool WaitFor(Func<bool> condition, int seconds = 30)
+        /// <summary>The texts of the balloons the tray icon shows now.</summary>
+        public static string[] Balloons()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "BalloonWindow").Select(f => f.Text).ToArray();
+        }
+
+        /// <summary>
+        /// Waits up to the time given for the condition to hold. Here the watcher also sees svn's
+        /// own writes under .svn, so commits run every second or two; a command that meets one of
+        /// them fails on the lock and is done again by a later monitor pass.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int seconds = 90)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())

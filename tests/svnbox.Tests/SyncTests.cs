@@ -1,10 +1,14 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace svnbox.Tests
 {
     [Collection("App")]
-    public class SyncTests
+    public class SyncTests : System.IDisposable
     {
         readonly AppHost host;
 
@@ -13,7 +17,12 @@ namespace svnbox.Tests
             this.host = host;
         }
 
-        /// <summary>Points the profile at the test server and a new empty folder, and starts monitoring.</summary>
+        public void Dispose()
+        {
+            AppHost.Ui(() => App.Stop());
+        }
+
+        /// <summary>Points the profile at the test server and a new empty folder, and starts monitoring from the tray menu.</summary>
         string StartMonitoring(string password = SvnServer.Password)
         {
             string folder = host.Server.NewFolder();
@@ -21,8 +30,51 @@ namespace svnbox.Tests
             App.Profile.Set("svn", "user", SvnServer.User);
             App.Profile.Set("svn", "password", password);
             App.Profile.Set("wc", "path", folder);
-            AppHost.Ui(() => App.Start());
+            AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
             return folder;
+        }
+
+        string StartSynced()
+        {
+            string folder = StartMonitoring();
+            Assert.True(AppHost.WaitFor(() => Directory.Exists(Path.Combine(folder, ".svn"))));
+            // Started again on the checked-out folder, the first monitor pass compares revisions at once.
+            StopMonitoring();
+            AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
+            Assert.True(AppHost.WaitFor(() => App.MainForm.MenuItemStatus.Text == "Folder up to date"));
+            return folder;
+        }
+
+        /// <summary>Stops monitoring and gives a commit already running a moment to end.</summary>
+        static void StopMonitoring()
+        {
+            AppHost.Ui(() => App.Stop());
+            Thread.Sleep(1500);
+        }
+
+        bool InRepository(string name)
+        {
+            return host.Server.Svn("ls " + host.Server.Url).Split('\n').Contains(name);
+        }
+
+        [Fact]
+        public void StartMonitoringLogsInAndStartsThreadAndWatcher()
+        {
+            StartSynced();
+            Assert.True(App.IsRunning);
+            Assert.Equal("Stop monitoring", App.MainForm.MenuItemMonitor.Text);
+            Assert.True(App.Svn.thread.IsAlive);
+            Assert.NotNull(App.Monitor);
+        }
+
+        [Fact]
+        public void WrongPasswordKeepsMonitoringStopped()
+        {
+            StartMonitoring("wrong");
+            Assert.True(AppHost.WaitFor(() => App.MainForm.MenuItemMonitor.Enabled));
+            Assert.Equal("Start monitoring", App.MainForm.MenuItemMonitor.Text);
+            Assert.False(App.IsRunning);
+            Assert.False(App.Svn.IsAuthentication);
         }
 
         [Fact]
@@ -30,7 +82,162 @@ namespace svnbox.Tests
         {
             string folder = StartMonitoring();
             Assert.True(AppHost.WaitFor(() => Directory.Exists(Path.Combine(folder, ".svn"))));
-            AppHost.Ui(() => App.Stop());
+            Assert.Equal(host.Server.Url, Svn.GetUriFromWC(folder));
+        }
+
+        [Fact]
+        public void StopMonitoringFromTheMenuStopsThreadAndWatcher()
+        {
+            string folder = StartSynced();
+            AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
+            Assert.Equal("Start monitoring", App.MainForm.MenuItemMonitor.Text);
+            Assert.False(App.IsRunning);
+            Assert.Null(App.Svn.thread);
+            File.WriteAllText(Path.Combine(folder, "after-stop.txt"), "x");
+            Thread.Sleep(3000);
+            Assert.False(InRepository("after-stop.txt"));
+        }
+
+        [Fact]
+        public void PushCommitsCreatedChangedRenamedAndDeletedFiles()
+        {
+            string folder = StartSynced();
+            string file = Path.Combine(folder, "push.txt");
+            File.WriteAllText(file, "one");
+            Assert.True(AppHost.WaitFor(() => InRepository("push.txt")));
+            // svn takes the file's size and time as the commit ends; an edit in that moment goes unseen.
+            Thread.Sleep(1500);
+            File.WriteAllText(file, "two two");
+            Assert.True(AppHost.WaitFor(() => host.Server.Svn("cat " + host.Server.Url + "/push.txt") == "two two"));
+            File.Move(file, Path.Combine(folder, "pushed.txt"));
+            Assert.True(AppHost.WaitFor(() => InRepository("pushed.txt") && !InRepository("push.txt")));
+            File.Delete(Path.Combine(folder, "pushed.txt"));
+            Assert.True(AppHost.WaitFor(() => !InRepository("pushed.txt")));
+        }
+
+        /// <summary>Commits a file from a second working copy, as another user of the repository does.</summary>
+        void CommitElsewhere(string name, string text)
+        {
+            string other = host.Server.NewFolder();
+            host.Server.Svn("checkout " + host.Server.Url + " " + other);
+            bool added = File.Exists(Path.Combine(other, name));
+            File.WriteAllText(Path.Combine(other, name), text);
+            if (!added) host.Server.Svn("add " + Path.Combine(other, name));
+            host.Server.Svn("commit -m elsewhere " + other);
+        }
+
+        [Fact]
+        public void PullBringsCommitsMadeElsewhereWithABalloon()
+        {
+            string folder = StartSynced();
+            StopMonitoring();
+            List<string> statuses = new List<string>();
+            App.Svn.OnSyncStatusChange += (o, e) => statuses.Add(App.MainForm.MenuItemStatus.Text);
+            CommitElsewhere("pulled.txt", "from elsewhere");
+            // One monitor pass, as the monitor thread runs it.
+            App.Svn._Start();
+            Assert.Equal("from elsewhere", File.ReadAllText(Path.Combine(folder, "pulled.txt")));
+            Assert.True(AppHost.WaitFor(() => AppHost.Balloons().Contains("Update : /pulled.txt")));
+            App.Svn._Start();
+            Assert.Equal(new[] { "Folder out of date", "Folder up to date" }, statuses);
+        }
+
+        [Fact]
+        public void ConflictIsPostponedAndMonitoringGoesOn()
+        {
+            string folder = StartSynced();
+            string file = Path.Combine(folder, "both.txt");
+            File.WriteAllText(file, "base\n");
+            Assert.True(AppHost.WaitFor(() => InRepository("both.txt")));
+            StopMonitoring();
+            File.WriteAllText(file, "mine\n");
+            CommitElsewhere("both.txt", "theirs\n");
+            AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
+            Assert.True(AppHost.WaitFor(() => host.Server.Svn("status " + file).StartsWith("C")));
+            Assert.True(App.IsRunning);
+            Assert.True(App.Svn.thread.IsAlive);
+        }
+
+        [Fact]
+        public void RepositoryMadeAnewShowsFatalErrorAndStopsMonitoring()
+        {
+            string folder = StartSynced();
+            File.WriteAllText(Path.Combine(folder, "old.txt"), "x");
+            Assert.True(AppHost.WaitFor(() => InRepository("old.txt")));
+            StopMonitoring();
+            host.Server.Create();
+            AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
+            Assert.True(AppHost.WaitFor(() => App.IsRunning));
+            Thread monitor = App.Svn.thread;
+            Assert.True(AppHost.WaitFor(() => AppHost.Balloons().Any(b => b.StartsWith("Repository was changed"))));
+            Assert.True(AppHost.WaitFor(() => !monitor.IsAlive));
+        }
+
+        [Fact]
+        public void PublicCallsReportStatusAndWorkingCopyAddress()
+        {
+            string folder = StartSynced();
+            StopMonitoring();
+            File.WriteAllText(Path.Combine(folder, "status.txt"), "x");
+            App.Svn.GetFileStatus();
+            Assert.Equal(new[] { Path.Combine(folder, "status.txt") }, App.Svn.ChangedFiles);
+            string plain = host.Server.NewFolder();
+            Assert.True(Svn.CheckWcUri(folder, host.Server.Url));
+            Assert.False(Svn.CheckWcUri(folder, "svn://127.0.0.1:1/other"));
+            Assert.True(Svn.CheckWcUri(plain, "svn://127.0.0.1:1/other"));
+            Assert.Equal(host.Server.Url, Svn.GetUriFromWC(folder));
+            Assert.Equal("", Svn.GetUriFromWC(plain));
+        }
+
+        [Fact]
+        public void PassAddsNewFilesAndDeletesMissingOnes()
+        {
+            string folder = StartSynced();
+            File.WriteAllText(Path.Combine(folder, "gone.txt"), "x");
+            Assert.True(AppHost.WaitFor(() => InRepository("gone.txt")));
+            StopMonitoring();
+            File.Delete(Path.Combine(folder, "gone.txt"));
+            File.WriteAllText(Path.Combine(folder, "new.txt"), "x");
+            App.Svn.SyncFromHead();
+            Assert.True(AppHost.WaitFor(() => InRepository("new.txt") && !InRepository("gone.txt")));
+        }
+
+        [Fact]
+        public void PassRemovesFilesDeletedElsewhere()
+        {
+            string folder = StartSynced();
+            File.WriteAllText(Path.Combine(folder, "theirs.txt"), "x");
+            Assert.True(AppHost.WaitFor(() => InRepository("theirs.txt")));
+            StopMonitoring();
+            host.Server.Svn("delete -m elsewhere " + host.Server.Url + "/theirs.txt");
+            App.Svn.SyncToHead();
+            Assert.False(File.Exists(Path.Combine(folder, "theirs.txt")));
+        }
+
+        [Fact]
+        public void FailingCommandReturnsFalseAndQueuesNothing()
+        {
+            StartSynced();
+            StopMonitoring();
+            int commits = Svn.commit_args.Count, balloons = Svn.balloon_args.Count;
+            Assert.False(App.Svn.doCommand(SvnCommandType.Add, host.Server.NewFolder(), true, true));
+            Assert.Equal(commits, Svn.commit_args.Count);
+            Assert.Equal(balloons, Svn.balloon_args.Count);
+        }
+
+        [Fact]
+        public void WithoutNetworkShowsDisconnectedAndTriesNoLogin()
+        {
+            using (ProgramCopy program = new ProgramCopy(host.Server.NewFolder()))
+            {
+                program.WriteProfile("[svn]\nrepository=" + host.Server.Url + "\nuser=" + SvnServer.User + "\npassword=" + SvnServer.Password
+                    + "\n[wc]\npath=" + host.Server.NewFolder() + "\n[global]\nselected=1\n");
+                // Only loopback, and it up, as Mono's forms need it.
+                program.Start("exec unshare -n sh -c \"ip link set lo up; exec mono svnbox.exe\"");
+                Assert.True(AppHost.WaitFor(() => program.Log.Contains("{Network} Is disconnected}")));
+                Thread.Sleep(3000);
+                Assert.DoesNotContain("CheckAuthentication", program.Log);
+            }
         }
     }
 }

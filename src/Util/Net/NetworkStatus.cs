@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net.NetworkInformation;
 
 namespace Util.Net
@@ -9,21 +10,37 @@ namespace Util.Net
     {
         public static event NetworkStatusChangedHandler AvailabilityChanged;
 
+        /// <summary>
+        /// The availability last seen, so that only a change is raised.
+        /// </summary>
+        private static bool lastAvailable = IsAvailable;
+
         static NetworkStatus()
         {
-            NetworkChange.NetworkAvailabilityChanged += (sender, e) =>
-            {
-                if (AvailabilityChanged != null)
-                    AvailabilityChanged(null, new NetworkStatusChangedArgs(e.IsAvailable));
-            };
+            NetworkChange.NetworkAvailabilityChanged += (sender, e) => CheckChange();
+            NetworkChange.NetworkAddressChanged += (sender, e) => CheckChange();
         }
 
         /// <summary>
-        /// Gets a value indicating whether the network is available
+        /// Gets a value indicating whether an interface other than loopback or a tunnel is up
         /// </summary>
         public static bool IsAvailable
         {
-            get { return NetworkInterface.GetIsNetworkAvailable(); }
+            get
+            {
+                return NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up
+                    && n.NetworkInterfaceType != NetworkInterfaceType.Loopback
+                    && n.NetworkInterfaceType != NetworkInterfaceType.Tunnel);
+            }
+        }
+
+        private static void CheckChange()
+        {
+            bool available = IsAvailable;
+            if (available == lastAvailable) return;
+            lastAvailable = available;
+            if (AvailabilityChanged != null)
+                AvailabilityChanged(null, new NetworkStatusChangedArgs(available));
         }
     }
 }
