@@ -153,10 +153,11 @@ namespace svnbox
             if (ActivityForm.txtLog.InvokeRequired)
             {
 
-                // Calls from a worker thread run this same method again on the UI thread, where
-                // InvokeRequired is false and the else branch appends the text.
+                // Calls from a worker thread queue this same method to run again on the UI thread,
+                // where InvokeRequired is false and the else branch appends the text. They don't
+                // wait for it: the UI thread may itself be waiting for the trace lock they hold.
                 SetTextCallback d = new SetTextCallback(App.Log);
-                ActivityForm.txtLog.Invoke(d, new object [] {s});
+                ActivityForm.txtLog.BeginInvoke(d, new object [] {s});
                 
             }
             else

@@ -35,9 +35,11 @@ namespace svnbox
         {
             base.EnableVisualStyles = true;
             base.ShutdownStyle = ShutdownMode.AfterMainFormCloses;
+            base.IsSingleInstance = true;
             // A second launch does not start a new copy. This handler passes the launch to the
             // running main form.
             base.StartupNextInstance += new StartupNextInstanceEventHandler(Application_NewInstance);
+            base.UnhandledException += (sender, e) => AppLog.Write(LogSource.GUI, e.Exception);
 
         }
 

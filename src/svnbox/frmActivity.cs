@@ -13,6 +13,10 @@ namespace svnbox
 		public frmActivity()
 		{
 			InitializeComponent();
+			// The text box gets its handle on the thread that makes the window, so App.Log sees
+			// InvokeRequired on every other thread and hands each line over to this one.
+			CreateHandle();
+			txtLog.CreateControl();
 		}
 
 		void Hide(object sender, FormClosingEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using svnbox;
@@ -54,6 +55,33 @@ namespace svnbox.Tests
         public static void Ui(Action action)
         {
             App.MainForm.Invoke(action);
+        }
+
+        /// <summary>Runs the action on the main form's thread without waiting, for what opens a message box.</summary>
+        public static void UiLater(Action action)
+        {
+            App.MainForm.BeginInvoke(action);
+        }
+
+        public static T Control<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Clicks a button of the Settings window, as a user does.</summary>
+        public static void Click(string button)
+        {
+            Ui(() => Control<Button>(App.ProfileForm, button).PerformClick());
+        }
+
+        /// <summary>Waits for the message box, answers it with the button given and gives its text.</summary>
+        public static string AnswerMessageBox(string button)
+        {
+            Form box = null;
+            Assert.True(WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            box.Invoke((Action)(() => box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick()));
+            return text;
         }
 
         /// <summary>The texts of the balloons the tray icon shows now.</summary>
