@@ -17,6 +17,7 @@ namespace svnbox.Tests
         public ProgramCopy(string folder)
         {
             Folder = folder;
+            if (File.Exists(Path.Combine(folder, "svnbox.exe"))) return;
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in Directory.GetFiles(bin, "*.dll").Concat(Directory.GetFiles(bin, "svnbox.exe*")))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
@@ -61,6 +62,18 @@ namespace svnbox.Tests
                 xdotool.WaitForExit();
                 return output.Trim();
             }
+        }
+
+        /// <summary>The windows of the running program whose title matches, as xdotool finds them.</summary>
+        public string Windows(string title, string options = "")
+        {
+            return XDoTool("search --onlyvisible " + options + " --pid " + Process.Id + " --name \"" + title + "\"");
+        }
+
+        /// <summary>The shown windows of the running program whose title matches, as xdotool finds them.</summary>
+        public string Windows(string title)
+        {
+            return XDoTool("search --onlyvisible --pid " + Process.Id + " --name \"" + title + "\"");
         }
 
         public void Dispose()

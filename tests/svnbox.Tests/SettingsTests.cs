@@ -82,6 +82,7 @@ namespace svnbox.Tests
             Assert.True(App.ActivityForm.Visible);
             AppHost.Ui(() => App.ActivityForm.Close());
             Assert.False(App.ActivityForm.Visible);
+            Assert.False(App.ActivityForm.IsDisposed);
             AppHost.Click("btnTest");
             Assert.True(App.ActivityForm.Visible);
         }
