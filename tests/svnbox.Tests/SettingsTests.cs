@@ -88,6 +88,24 @@ namespace svnbox.Tests
         }
 
         [Fact]
+        public void BrowseFillsTheFolderBoxWithTheChosenFolder()
+        {
+            AppHost.Click("btnActiveTab1");
+            AppHost.Ui(() => Get<TextBox>("txtWorkingCopyPath").Text = "");
+            AppHost.UiLater(() => Get<Button>("btnSelectWorkingCopy").PerformClick());
+            Form dialog = null;
+            Assert.True(AppHost.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null));
+            dialog.Invoke((Action)(() =>
+            {
+                TreeView folders = dialog.Controls.OfType<TreeView>().First();
+                folders.SelectedNode = folders.Nodes[0];
+                dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            }));
+            // The first folder of the tree is the dialog's root, the desktop.
+            Assert.True(AppHost.WaitFor(() => Get<TextBox>("txtWorkingCopyPath").Text == Environment.GetFolderPath(Environment.SpecialFolder.Desktop)));
+        }
+
+        [Fact]
         public void GeneralChecksAreStoredAtOnceAndNotificationsFollowThem()
         {
             RegistryKey run = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
