@@ -55,13 +55,7 @@ namespace svnbox.Tests
         /// <summary>Runs xdotool against the display the tests run on; gives what it prints.</summary>
         public static string XDoTool(string arguments)
         {
-            ProcessStartInfo start = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process xdotool = Process.Start(start))
-            {
-                string output = xdotool.StandardOutput.ReadToEnd();
-                xdotool.WaitForExit();
-                return output.Trim();
-            }
+            return SvnServer.Output("xdotool", arguments).Trim();
         }
 
         /// <summary>The windows of the running program whose title matches, as xdotool finds them.</summary>

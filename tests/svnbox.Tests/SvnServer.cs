@@ -59,15 +59,17 @@ namespace svnbox.Tests
         /// <summary>Runs svn from outside the program, as the server's user; gives what it prints.</summary>
         public string Svn(string arguments)
         {
-            ProcessStartInfo start = new ProcessStartInfo("svn", arguments + " --non-interactive --no-auth-cache --username " + User + " --password " + Password)
+            return Output("svn", arguments + " --non-interactive --no-auth-cache --username " + User + " --password " + Password);
+        }
+
+        /// <summary>Runs a program to its end; gives what it prints.</summary>
+        public static string Output(string program, string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            using (Process svn = Process.Start(start))
-            {
-                string output = svn.StandardOutput.ReadToEnd();
-                svn.WaitForExit();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
                 return output;
             }
         }
