@@ -108,7 +108,7 @@ namespace svnbox
         {
             // Paths inside the working copy's .svn admin folder are ignored. Otherwise
             // Subversion's own writes would schedule commits over and over.
-            if (PathFull.Contains("\\.svn"))
+            if (PathFull.Contains(Path.DirectorySeparatorChar + ".svn"))
                 return;
 
             debug("Invoke_Changed(Commit)");
@@ -119,7 +119,7 @@ namespace svnbox
         }
         public void SvnCreate(string PathFull)
         {
-            if (PathFull.Contains("\\.svn"))
+            if (PathFull.Contains(Path.DirectorySeparatorChar + ".svn"))
                 return;
             debug("Invoke_Add(Add+Commit)" );
             this.svn.doCommand(SvnCommandType.Add, PathFull, false, true);
@@ -127,7 +127,7 @@ namespace svnbox
         }
         public void SvnDelete(string PathFull)
         {
-            if (PathFull.Contains("\\.svn"))
+            if (PathFull.Contains(Path.DirectorySeparatorChar + ".svn"))
                 return;
             debug("Invoke_Delete(Delete+Commit)");
             this.svn.doCommand(SvnCommandType.Delete, PathFull, false, true);
@@ -135,7 +135,7 @@ namespace svnbox
         }
         public void SvnRename(string PathFull,string PathFullOld)
         {
-            if (PathFull.Contains("\\.svn") )
+            if (PathFull.Contains(Path.DirectorySeparatorChar + ".svn") )
                 return;
             debug("Invoke_Rename(Remove+Add+Commit)");
             // Both paths travel as one string split by "|", new path first and old path second.

@@ -86,14 +86,20 @@ namespace svnbox
 		#endregion
 
 		#region Balloon dialogues
+		// Balloons raised on worker threads are handed to this form's thread without waiting,
+		// as App.Log does: a balloon made on a thread with no message loop is never painted.
 		public void BalloonTip(string info)
-		{	if (App.Profile.Get("global", "desktopnotif") == "1")
+		{	if (InvokeRequired)
+				BeginInvoke(new Action<string>(BalloonTip), info);
+			else if (App.Profile.Get("global", "desktopnotif") == "1")
 				trayIcon.ShowBalloonTip(5000, "Svnbox", info, ToolTipIcon.Info);
 		}
 
 		public void BalloonTipWarning(string info)
 		{
-			if (App.Profile.Get("global", "desktopnotif") == "1")
+			if (InvokeRequired)
+				BeginInvoke(new Action<string>(BalloonTipWarning), info);
+			else if (App.Profile.Get("global", "desktopnotif") == "1")
 				trayIcon.ShowBalloonTip(10000, "Svnbox", info, ToolTipIcon.Warning);
 		}
 		#endregion

@@ -57,6 +57,12 @@ namespace svnbox.Tests
             App.MainForm.Invoke(action);
         }
 
+        /// <summary>Reads a control's state on the main form's thread, where its windows live.</summary>
+        public static T Ui<T>(Func<T> read)
+        {
+            return (T)App.MainForm.Invoke(read);
+        }
+
         /// <summary>Runs the action on the main form's thread without waiting, for what opens a message box.</summary>
         public static void UiLater(Action action)
         {
@@ -84,17 +90,16 @@ namespace svnbox.Tests
             return text;
         }
 
-        /// <summary>The texts of the balloons the tray icon shows now.</summary>
+        /// <summary>
+        /// The texts of the balloons the tray icon shows now that were made on the main form's
+        /// thread; one made on a thread with no message loop is never painted.
+        /// </summary>
         public static string[] Balloons()
         {
-            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "BalloonWindow").Select(f => f.Text).ToArray();
+            return Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "BalloonWindow" && !f.InvokeRequired).Select(f => f.Text).ToArray());
         }
 
-        /// <summary>
-        /// Waits up to the time given for the condition to hold. Here the watcher also sees svn's
-        /// own writes under .svn, so commits run every second or two; a command that meets one of
-        /// them fails on the lock and is done again by a later monitor pass.
-        /// </summary>
+        /// <summary>Waits up to the time given for the condition to hold.</summary>
         public static bool WaitFor(Func<bool> condition, int seconds = 90)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);

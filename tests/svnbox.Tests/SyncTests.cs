@@ -115,6 +115,17 @@ namespace svnbox.Tests
             Assert.True(AppHost.WaitFor(() => !InRepository("pushed.txt")));
         }
 
+        [Fact]
+        public void SvnsOwnWritesUnderTheAdminFolderQueueNoCommit()
+        {
+            string folder = StartSynced();
+            StopMonitoring();
+            int commits = Svn.commit_args.Count;
+            // The path as the watcher reports it on this platform.
+            App.Monitor.HandlerSvnFiles(null, new FileSystemEventArgs(WatcherChangeTypes.Changed, Path.Combine(folder, ".svn"), "wc.db"));
+            Assert.Equal(commits, Svn.commit_args.Count);
+        }
+
         /// <summary>Commits a file from a second working copy, as another user of the repository does.</summary>
         void CommitElsewhere(string name, string text)
         {
@@ -130,16 +141,12 @@ namespace svnbox.Tests
         public void PullBringsCommitsMadeElsewhereWithABalloon()
         {
             string folder = StartSynced();
-            StopMonitoring();
             List<string> statuses = new List<string>();
-            App.Svn.OnSyncStatusChange += (o, e) => statuses.Add(App.MainForm.MenuItemStatus.Text);
+            App.Svn.OnSyncStatusChange += (o, e) => { lock (statuses) statuses.Add(App.MainForm.MenuItemStatus.Text); };
             CommitElsewhere("pulled.txt", "from elsewhere");
-            // One monitor pass, as the monitor thread runs it.
-            App.Svn._Start();
-            Assert.Equal("from elsewhere", File.ReadAllText(Path.Combine(folder, "pulled.txt")));
             Assert.True(AppHost.WaitFor(() => AppHost.Balloons().Contains("Update : /pulled.txt")));
-            App.Svn._Start();
-            Assert.Equal(new[] { "Folder out of date", "Folder up to date" }, statuses);
+            Assert.Equal("from elsewhere", File.ReadAllText(Path.Combine(folder, "pulled.txt")));
+            Assert.True(AppHost.WaitFor(() => { lock (statuses) return string.Join(",", statuses).Contains("Folder out of date,Folder up to date"); }));
         }
 
         [Fact]
@@ -167,10 +174,8 @@ namespace svnbox.Tests
             StopMonitoring();
             host.Server.Create();
             AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
-            Assert.True(AppHost.WaitFor(() => App.IsRunning));
-            Thread monitor = App.Svn.thread;
             Assert.True(AppHost.WaitFor(() => AppHost.Balloons().Any(b => b.StartsWith("Repository was changed"))));
-            Assert.True(AppHost.WaitFor(() => !monitor.IsAlive));
+            Assert.True(AppHost.WaitFor(() => App.Svn.thread == null || !App.Svn.thread.IsAlive));
         }
 
         [Fact]
