@@ -22,8 +22,8 @@ namespace svnbox.Tests
             string line = "trace " + Guid.NewGuid();
             Debug.WriteLine(line);
             Assert.Contains(line, File.ReadAllText(App.LogLocation));
-            Assert.True(AppHost.WaitFor(() => App.ActivityForm.txtLog.Text.Contains(" " + line)));
-            Assert.Matches(@"\d\d:\d\d:\d\d " + line, App.ActivityForm.txtLog.Text);
+            Assert.True(AppHost.WaitFor(() => AppHost.Ui(() => App.ActivityForm.txtLog.Text).Contains(" " + line)));
+            Assert.Matches(@"\d\d:\d\d:\d\d " + line, AppHost.Ui(() => App.ActivityForm.txtLog.Text));
         }
 
         static string ExceptionLog

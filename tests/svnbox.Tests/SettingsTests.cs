@@ -46,7 +46,7 @@ namespace svnbox.Tests
             Fill(host.Server.Url, "a", SvnServer.Password, Path.Combine(host.Server.Root, "missing"));
             AppHost.UiLater(() => Get<Button>("btnSave").PerformClick());
             Assert.Equal("Invalid username\r\nInvalid working path\r\n", AppHost.AnswerMessageBox("OK"));
-            Assert.True(App.ProfileForm.Visible);
+            Assert.True(AppHost.Ui(() => App.ProfileForm.Visible));
         }
 
         [Fact]
@@ -57,7 +57,7 @@ namespace svnbox.Tests
             Fill("svn://127.0.0.1:1/other", SvnServer.User, SvnServer.Password, folder);
             AppHost.UiLater(() => Get<Button>("btnSave").PerformClick());
             Assert.StartsWith("Selected path contains svn address", AppHost.AnswerMessageBox("Yes"));
-            Assert.True(AppHost.WaitFor(() => !App.ProfileForm.Visible));
+            Assert.True(AppHost.WaitFor(() => !AppHost.Ui(() => App.ProfileForm.Visible)));
             IniFile stored = new IniFile(App.Profile.ini._path);
             Assert.Equal(host.Server.Url, stored.GetValue("svn", "repository", null));
             Assert.Equal(folder, stored.GetValue("wc", "path", null));
@@ -76,15 +76,15 @@ namespace svnbox.Tests
         public void CancelHidesAndLoggerOpensTheActivityWindowAgainAfterItIsClosed()
         {
             AppHost.Click("btnCancel");
-            Assert.False(App.ProfileForm.Visible);
+            Assert.False(AppHost.Ui(() => App.ProfileForm.Visible));
             AppHost.Ui(() => App.OpenProfileForm());
             AppHost.Click("btnTest");
-            Assert.True(App.ActivityForm.Visible);
+            Assert.True(AppHost.Ui(() => App.ActivityForm.Visible));
             AppHost.Ui(() => App.ActivityForm.Close());
-            Assert.False(App.ActivityForm.Visible);
+            Assert.False(AppHost.Ui(() => App.ActivityForm.Visible));
             Assert.False(App.ActivityForm.IsDisposed);
             AppHost.Click("btnTest");
-            Assert.True(App.ActivityForm.Visible);
+            Assert.True(AppHost.Ui(() => App.ActivityForm.Visible));
         }
 
         [Fact]
@@ -102,7 +102,7 @@ namespace svnbox.Tests
                 dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             }));
             // The first folder of the tree is the dialog's root, the desktop.
-            Assert.True(AppHost.WaitFor(() => Get<TextBox>("txtWorkingCopyPath").Text == Environment.GetFolderPath(Environment.SpecialFolder.Desktop)));
+            Assert.True(AppHost.WaitFor(() => AppHost.Ui(() => Get<TextBox>("txtWorkingCopyPath").Text) == Environment.GetFolderPath(Environment.SpecialFolder.Desktop)));
         }
 
         [Fact]
@@ -160,7 +160,7 @@ namespace svnbox.Tests
             AppHost.Click("btnActiveTab2");
             Load("Other");
             Assert.Equal("other-user", App.Profile.Get("svn", "user"));
-            Assert.Equal("other-user", Get<TextBox>("txtSvnUser").Text);
+            Assert.Equal("other-user", AppHost.Ui(() => Get<TextBox>("txtSvnUser").Text));
             Assert.Equal("Other", new Profile().Get("global", "name"));
 
             Load(current);
@@ -198,12 +198,12 @@ namespace svnbox.Tests
             AppHost.Click("btnActiveTab2");
             Load(App.Profile.Get("global", "name"));
             AppHost.Click("btnActiveTab0");
-            Assert.Contains("Francais", Get<ComboBox>("cmbLang").Items.Cast<string>());
+            Assert.Contains("Francais", AppHost.Ui(() => Get<ComboBox>("cmbLang").Items.Cast<string>().ToArray()));
             try
             {
                 AppHost.Ui(() => Get<ComboBox>("cmbLang").Text = "Francais");
                 AppHost.Click("btnChangeLanguage");
-                Assert.Equal("Annuler", Get<Button>("btnCancel").Text);
+                Assert.Equal("Annuler", AppHost.Ui(() => Get<Button>("btnCancel").Text));
                 Assert.Equal("Paramètres", App.MainForm.TrayIcon.ContextMenu.MenuItems[4].Text);
                 Assert.Equal("fr", App.Profile.Get("global", "language"));
                 Assert.Equal(Util.Encoding.EncodeTo64("OK"), new IniFile(App.LangPath + "fr.ini").GetValue("frmProfile", "btnSave", null));
@@ -213,7 +213,7 @@ namespace svnbox.Tests
                 AppHost.Ui(() => App.Resource.ChangeLanguage("en"));
                 File.Delete(App.LangPath + "fr.ini");
             }
-            Assert.Equal("Cancel", Get<Button>("btnCancel").Text);
+            Assert.Equal("Cancel", AppHost.Ui(() => Get<Button>("btnCancel").Text));
         }
     }
 }
