@@ -21,7 +21,9 @@ namespace svnbox.Tests
         {
             string line = "trace " + Guid.NewGuid();
             Debug.WriteLine(line);
-            Assert.Contains(line, File.ReadAllText(App.LogLocation));
+            // Read as the tracer writes it, shared: a writer aborted by a stop may still hold it.
+            using (StreamReader log = new StreamReader(new FileStream(App.LogLocation, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                Assert.Contains(line, log.ReadToEnd());
             Assert.True(AppHost.WaitFor(() => AppHost.Ui(() => App.ActivityForm.txtLog.Text).Contains(" " + line)));
             Assert.Matches(@"\d\d:\d\d:\d\d " + line, AppHost.Ui(() => App.ActivityForm.txtLog.Text));
         }

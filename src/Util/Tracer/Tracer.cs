@@ -18,7 +18,10 @@ namespace Util.Tracer
 
         public override void Write(string message)
         {
-            File.AppendAllText(fileName, message);
+            // Shared for writing: Svn.Stop aborts the monitor thread wherever it is, and a writer
+            // aborted here keeps its handle open until it is finalized.
+            using (StreamWriter writer = new StreamWriter(new FileStream(fileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite)))
+                writer.Write(message);
         }
 
         public override void WriteLine(string message)
