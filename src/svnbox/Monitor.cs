@@ -72,6 +72,9 @@ namespace svnbox
         public void HandlerSvnFiles(object sender, FileSystemEventArgs e)
         {
            
+            // One event at a time, as .NET raises them: Mono raises them on several threads at
+            // once, and two svn commands on the working copy at once fail on its lock.
+            lock (this)
             switch (e.ChangeType)
             {
                 case WatcherChangeTypes.Changed:
@@ -94,6 +97,7 @@ namespace svnbox
         /// </summary>
         public void HandlerSvnFiles(object sender, RenamedEventArgs e)
         {            
+            lock (this)
             switch (e.ChangeType)
             {
                 case WatcherChangeTypes.Renamed:
