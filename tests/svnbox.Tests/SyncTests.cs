@@ -45,6 +45,16 @@ namespace svnbox.Tests
             return folder;
         }
 
+        /// <summary>Starts synced, lets the watcher commit a file of the text given, and stops monitoring.</summary>
+        string SyncedWithFile(string name, string text = "x")
+        {
+            string folder = StartSynced();
+            File.WriteAllText(Path.Combine(folder, name), text);
+            Assert.True(AppHost.WaitFor(() => InRepository(name)));
+            StopMonitoring();
+            return folder;
+        }
+
         /// <summary>Stops monitoring and gives a commit already running a moment to end.</summary>
         static void StopMonitoring()
         {
@@ -156,11 +166,7 @@ namespace svnbox.Tests
         [Fact]
         public void ConflictIsPostponedAndMonitoringGoesOn()
         {
-            string folder = StartSynced();
-            string file = Path.Combine(folder, "both.txt");
-            File.WriteAllText(file, "base\n");
-            Assert.True(AppHost.WaitFor(() => InRepository("both.txt")));
-            StopMonitoring();
+            string file = Path.Combine(SyncedWithFile("both.txt", "base\n"), "both.txt");
             File.WriteAllText(file, "mine\n");
             CommitElsewhere("both.txt", "theirs\n");
             AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
@@ -172,10 +178,7 @@ namespace svnbox.Tests
         [Fact]
         public void RepositoryMadeAnewShowsFatalErrorAndStopsMonitoring()
         {
-            string folder = StartSynced();
-            File.WriteAllText(Path.Combine(folder, "old.txt"), "x");
-            Assert.True(AppHost.WaitFor(() => InRepository("old.txt")));
-            StopMonitoring();
+            SyncedWithFile("old.txt");
             host.Server.Create();
             AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
             Assert.True(AppHost.WaitFor(() => AppHost.Balloons().Any(b => b.StartsWith("Repository was changed"))));
@@ -201,10 +204,7 @@ namespace svnbox.Tests
         [Fact]
         public void PassAddsNewFilesAndDeletesMissingOnes()
         {
-            string folder = StartSynced();
-            File.WriteAllText(Path.Combine(folder, "gone.txt"), "x");
-            Assert.True(AppHost.WaitFor(() => InRepository("gone.txt")));
-            StopMonitoring();
+            string folder = SyncedWithFile("gone.txt");
             File.Delete(Path.Combine(folder, "gone.txt"));
             File.WriteAllText(Path.Combine(folder, "new.txt"), "x");
             App.Svn.SyncFromHead();
@@ -214,10 +214,7 @@ namespace svnbox.Tests
         [Fact]
         public void PassRemovesFilesDeletedElsewhere()
         {
-            string folder = StartSynced();
-            File.WriteAllText(Path.Combine(folder, "theirs.txt"), "x");
-            Assert.True(AppHost.WaitFor(() => InRepository("theirs.txt")));
-            StopMonitoring();
+            string folder = SyncedWithFile("theirs.txt");
             host.Server.Svn("delete -m elsewhere " + host.Server.Url + "/theirs.txt");
             App.Svn.SyncToHead();
             Assert.False(File.Exists(Path.Combine(folder, "theirs.txt")));
