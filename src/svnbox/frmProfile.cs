@@ -237,10 +237,10 @@ namespace svnbox
 		
 		void btnSave_Click(object sender, System.EventArgs e)
 		{
-			// If validation fails, App.Start is not called here and the form stays open.
-			App.Stop();
+			// If validation fails, monitoring goes on as it was and the form stays open.
 			if (ValidateSettings())
 			{
+				App.Stop();
 				// Runs after validation so that a repository address taken from the working copy
 				// is the one stored.
 				SetProfileAsForm();
@@ -307,6 +307,8 @@ namespace svnbox
 
 		void btnLoadProfil_Click(object sender, System.EventArgs e)
 		{
+			// Monitoring that ran before goes on with the loaded profile.
+			bool running = App.IsRunning;
 			App.Stop();
 
 			AvailableProfils = App.Profile.GetAvailableProfiles();
@@ -330,6 +332,7 @@ namespace svnbox
 					profil.SetValue("global", "selected", "0");
 				}
 			}
+			if (running) App.Start();
 		}
 
 		void btnChangeLanguage_Click(object sender, System.EventArgs e)

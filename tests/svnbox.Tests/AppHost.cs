@@ -51,6 +51,18 @@ namespace svnbox.Tests
             Assert.True(shown.WaitOne(30000), "the main form did not start");
         }
 
+        /// <summary>Points the profile at the test server and a new empty folder, and starts monitoring from the tray menu.</summary>
+        public string StartMonitoring(string password = SvnServer.Password)
+        {
+            string folder = Server.NewFolder();
+            App.Profile.Set("svn", "repository", Server.Url);
+            App.Profile.Set("svn", "user", SvnServer.User);
+            App.Profile.Set("svn", "password", password);
+            App.Profile.Set("wc", "path", folder);
+            Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
+            return folder;
+        }
+
         /// <summary>Runs the action on the main form's thread, as a click does.</summary>
         public static void Ui(Action action)
         {

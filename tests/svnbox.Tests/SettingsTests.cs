@@ -41,12 +41,15 @@ namespace svnbox.Tests
         }
 
         [Fact]
-        public void OkWithBadValuesShowsAllErrorsInOneBoxAndKeepsTheWindow()
+        public void OkWithBadValuesShowsAllErrorsInOneBoxAndKeepsTheWindowAndMonitoringGoesOn()
         {
+            host.StartMonitoring();
+            Assert.True(AppHost.WaitFor(() => App.IsRunning));
             Fill(host.Server.Url, "a", SvnServer.Password, Path.Combine(host.Server.Root, "missing"));
             AppHost.UiLater(() => Get<Button>("btnSave").PerformClick());
             Assert.Equal("Invalid username\r\nInvalid working path\r\n", AppHost.AnswerMessageBox("OK"));
             Assert.True(AppHost.Ui(() => App.ProfileForm.Visible));
+            Assert.True(App.IsRunning);
         }
 
         [Fact]
@@ -152,15 +155,20 @@ namespace svnbox.Tests
         [Fact]
         public void LoadRenameAndDeleteProfiles()
         {
+            host.StartMonitoring();
+            Assert.True(AppHost.WaitFor(() => App.IsRunning));
             string current = App.Profile.Get("global", "name");
             System.Threading.Thread.Sleep(1100);
             IniFile other = App.Profile.CreateNewProfile("Other");
-            other.SetValue("svn", "user", "other-user");
+            string otherFolder = host.Server.NewFolder();
+            other.SetValue("wc", "path", otherFolder);
 
             AppHost.Click("btnActiveTab2");
             Load("Other");
-            Assert.Equal("other-user", App.Profile.Get("svn", "user"));
-            Assert.Equal("other-user", AppHost.Ui(() => Get<TextBox>("txtSvnUser").Text));
+            Assert.Equal(otherFolder, App.Profile.Get("wc", "path"));
+            Assert.Equal(otherFolder, AppHost.Ui(() => Get<TextBox>("txtWorkingCopyPath").Text));
+            // Monitoring that ran goes on with the loaded profile: its folder is checked out.
+            Assert.True(AppHost.WaitFor(() => Directory.Exists(Path.Combine(otherFolder, ".svn"))));
             Assert.Equal("Other", new Profile().Get("global", "name"));
 
             Load(current);

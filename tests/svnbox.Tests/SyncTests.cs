@@ -22,21 +22,9 @@ namespace svnbox.Tests
             AppHost.Ui(() => App.Stop());
         }
 
-        /// <summary>Points the profile at the test server and a new empty folder, and starts monitoring from the tray menu.</summary>
-        string StartMonitoring(string password = SvnServer.Password)
-        {
-            string folder = host.Server.NewFolder();
-            App.Profile.Set("svn", "repository", host.Server.Url);
-            App.Profile.Set("svn", "user", SvnServer.User);
-            App.Profile.Set("svn", "password", password);
-            App.Profile.Set("wc", "path", folder);
-            AppHost.Ui(() => App.MainForm.MenuItemMonitor.PerformClick());
-            return folder;
-        }
-
         string StartSynced()
         {
-            string folder = StartMonitoring();
+            string folder = host.StartMonitoring();
             Assert.True(AppHost.WaitFor(() => Directory.Exists(Path.Combine(folder, ".svn"))));
             // Started again on the checked-out folder, the first monitor pass compares revisions at once.
             StopMonitoring();
@@ -80,7 +68,7 @@ namespace svnbox.Tests
         [Fact]
         public void WrongPasswordKeepsMonitoringStopped()
         {
-            StartMonitoring("wrong");
+            host.StartMonitoring("wrong");
             Assert.True(AppHost.WaitFor(() => App.MainForm.MenuItemMonitor.Enabled));
             Assert.Equal("Start monitoring", App.MainForm.MenuItemMonitor.Text);
             Assert.False(App.IsRunning);
@@ -90,7 +78,7 @@ namespace svnbox.Tests
         [Fact]
         public void FirstSyncChecksOutTheEmptyFolder()
         {
-            string folder = StartMonitoring();
+            string folder = host.StartMonitoring();
             Assert.True(AppHost.WaitFor(() => Directory.Exists(Path.Combine(folder, ".svn"))));
             Assert.Equal(host.Server.Url, Svn.GetUriFromWC(folder));
         }
