@@ -25,11 +25,11 @@ namespace svnbox
             _watchFiles = new FileSystemWatcher();
             _watchFiles.Path = this.svn.RootPath;
             
-            // Size is watched as well as name changes, so content edits raise Changed. Attribute
-            // and time-only changes raise nothing.
+            // Size and last write time are watched as well as name changes, so content edits raise
+            // Changed, also when the size stays the same. Attribute changes raise nothing.
             _watchFiles.NotifyFilter = NotifyFilters.FileName
                                     | NotifyFilters.DirectoryName;
-            _watchFiles.NotifyFilter |= NotifyFilters.Size;
+            _watchFiles.NotifyFilter |= NotifyFilters.Size | NotifyFilters.LastWrite;
             _watchFiles.IncludeSubdirectories = true;
              
 
