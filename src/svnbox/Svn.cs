@@ -34,18 +34,19 @@ namespace svnbox
         /// <summary>
         /// Both timers are created stopped; they only fire once DelaiedBalloon or DelaiedCommit
         /// arms them, and the argument lists are static, so every Svn instance shares one queue of
-        /// each kind.
+        /// each kind. Each queue is locked while it is filled and while its timer sends and clears
+        /// it, so nothing queued meanwhile is lost and two commits never run at once.
         /// </summary>
-        public System.Threading.Timer balloon_timer = new System.Threading.Timer(delay1 => { ballonworker(balloon_args); balloon_args.Clear(); });
+        public System.Threading.Timer balloon_timer = new System.Threading.Timer(delay1 => { lock (balloon_args) { ballonworker(balloon_args); balloon_args.Clear(); } });
 
         public static List<string> commit_args = new List<string>();
-        public System.Threading.Timer commit_timer = new System.Threading.Timer(delay2 => { commitworker(commit_args); commit_args.Clear(); });
+        public System.Threading.Timer commit_timer = new System.Threading.Timer(delay2 => { lock (commit_args) { commitworker(commit_args); commit_args.Clear(); } });
         #endregion
 
         #region
         public void DelaiedBalloon(string arg = "")      
         {
-            balloon_args.Add(arg);
+            lock (balloon_args) balloon_args.Add(arg);
             // Each call pushes the due time back by DELAID_BALLOON with no period, so a burst of
             // calls yields a single balloon one second after the last one, joining all queued
             // texts.
@@ -66,7 +67,7 @@ namespace svnbox
         #region commit
         public void DelaiedCommit(string arg = "")       
         {
-            commit_args.Add(arg);
+            lock (commit_args) commit_args.Add(arg);
             // Same debounce as the balloon: ten quick changes within a second give one commit one
             // second after the last change.
             this.commit_timer.Change(DELAID_COMMIT, -1);
@@ -322,10 +323,10 @@ namespace svnbox
             {
                 // Abort throws into the monitor thread wherever it is, possibly in the middle of a
                 // Subversion call. Stop may also be called from that same thread through _Start,
-                // in which case the following lines do not run.
-                if (thread != null) thread.Abort();
+                // in which case the lines after the Abort do not run, so the timers stop first.
                 if (balloon_timer != null) balloon_timer.Change(-1,-1);
                 if (commit_timer != null) commit_timer.Change(-1, -1);
+                if (thread != null) thread.Abort();
             }catch{}
 
             this.thread = null;
@@ -375,9 +376,9 @@ namespace svnbox
                     if (Command.Rename(p.Split('|')[0], p.Split('|')[1])) ret = true;
                     break;
             }
-            // Reset for every command type, so a Delete or Add finishing on one thread also clears
-            // a lock set by a Commit or Update on another.
-            Locked = false;
+            // Reset only by the Commit and Update that set it, so a Delete or Add finishing on one
+            // thread does not clear a lock set by a Commit or Update on another.
+            if (t == SvnCommandType.Commit || t == SvnCommandType.Update) Locked = false;
             if (ret)
             {
                 if(doBalloon) DelaiedBalloon(t.ToString()+ " : " + p);
@@ -626,21 +627,23 @@ namespace svnbox
         {
             try
             {
-                SvnClient Client = new SvnClient();
-                // Stored credentials are cleared so only the user and password passed in are
-                // tried; Save=false keeps them from being cached.
-                Client.Authentication.Clear();
-                
-                Client.Authentication.UserNamePasswordHandlers += (object sender,
-                    SharpSvn.Security.SvnUserNamePasswordEventArgs e) =>
+                using (SvnClient Client = new SvnClient())
                 {
-                    e.UserName = _User;
-                    e.Password = _Pass;
-                    e.Save = false;
-                };
+                    // Stored credentials are cleared so only the user and password passed in are
+                    // tried; Save=false keeps them from being cached.
+                    Client.Authentication.Clear();
+                
+                    Client.Authentication.UserNamePasswordHandlers += (object sender,
+                        SharpSvn.Security.SvnUserNamePasswordEventArgs e) =>
+                    {
+                        e.UserName = _User;
+                        e.Password = _Pass;
+                        e.Save = false;
+                    };
   
-                SvnInfoEventArgs info;
-                Client.GetInfo(SvnTarget.FromUri(new Uri(_Repository)), out info);
+                    SvnInfoEventArgs info;
+                    Client.GetInfo(SvnTarget.FromUri(new Uri(_Repository)), out info);
+                }
                 // Any successful GetInfo counts as authenticated; every failure, network errors
                 // included, sets false. The event is raised on the background worker thread.
                 this.IsAuthentication = true;
@@ -676,17 +679,19 @@ namespace svnbox
         {
             try
             {
-                SvnClient Client = new SvnClient();
-                Client.Authentication.Clear();
-                Uri wcUri = Client.GetUriFromWorkingCopy(_WC);
-                Uri CompUri = new Uri(_URI);
-                // A path that is not a working copy gives no URI and is accepted, so a fresh
-                // folder passes the check.
-                if (wcUri == null) return true;
-                if (CompUri.AbsoluteUri == wcUri.AbsoluteUri)  return true;
+                using (SvnClient Client = new SvnClient())
+                {
+                    Client.Authentication.Clear();
+                    Uri wcUri = Client.GetUriFromWorkingCopy(_WC);
+                    Uri CompUri = new Uri(_URI);
+                    // A path that is not a working copy gives no URI and is accepted, so a fresh
+                    // folder passes the check.
+                    if (wcUri == null) return true;
+                    if (CompUri.AbsoluteUri == wcUri.AbsoluteUri)  return true;
                 
-                debug("{CheckWcUri} WC has Diffrent config for another path "+CompUri.AbsoluteUri+"!="+wcUri.AbsoluteUri);
-                return false;
+                    debug("{CheckWcUri} WC has Diffrent config for another path "+CompUri.AbsoluteUri+"!="+wcUri.AbsoluteUri);
+                    return false;
+                }
 
             }
             catch (Exception ex)
@@ -701,11 +706,13 @@ namespace svnbox
         {
             try
             {
-                SvnClient Client = new SvnClient();
-                Client.Authentication.Clear();
-                Uri wcUri = Client.GetUriFromWorkingCopy(_WC);
-                // Returns an empty string when the path is not a working copy or on any error.
-                return wcUri.AbsoluteUri;
+                using (SvnClient Client = new SvnClient())
+                {
+                    Client.Authentication.Clear();
+                    Uri wcUri = Client.GetUriFromWorkingCopy(_WC);
+                    // Returns an empty string when the path is not a working copy or on any error.
+                    return wcUri.AbsoluteUri;
+                }
             }
             catch { return ""; }
         }
