@@ -37,10 +37,10 @@ namespace svnbox
         /// each kind. Each queue is locked while it is filled and while its timer sends and clears
         /// it, so nothing queued meanwhile is lost and two commits never run at once.
         /// </summary>
-        public System.Threading.Timer balloon_timer = new System.Threading.Timer(delay1 => { lock (balloon_args) { ballonworker(balloon_args); balloon_args.Clear(); } });
+        public System.Threading.Timer balloon_timer = new System.Threading.Timer(state => { lock (balloon_args) { ballonworker(balloon_args); balloon_args.Clear(); } });
 
         public static List<string> commit_args = new List<string>();
-        public System.Threading.Timer commit_timer = new System.Threading.Timer(delay2 => { lock (commit_args) { commitworker(commit_args); commit_args.Clear(); } });
+        public System.Threading.Timer commit_timer = new System.Threading.Timer(state => { lock (commit_args) { commitworker(commit_args); commit_args.Clear(); } });
         #endregion
 
         #region
@@ -50,7 +50,7 @@ namespace svnbox
             // Each call pushes the due time back by DELAID_BALLOON with no period, so a burst of
             // calls yields a single balloon one second after the last one, joining all queued
             // texts.
-            this.balloon_timer.Change(DELAID_BALLOON, -1);
+            this.balloon_timer.Change(DELAID_BALLOON, Timeout.Infinite);
         }
 
         // This is the worker thread.
@@ -70,7 +70,7 @@ namespace svnbox
             lock (commit_args) commit_args.Add(arg);
             // Same debounce as the balloon: ten quick changes within a second give one commit one
             // second after the last change.
-            this.commit_timer.Change(DELAID_COMMIT, -1);
+            this.commit_timer.Change(DELAID_COMMIT, Timeout.Infinite);
         }
 
         // This is the worker thread.
@@ -324,8 +324,8 @@ namespace svnbox
                 // Abort throws into the monitor thread wherever it is, possibly in the middle of a
                 // Subversion call. Stop may also be called from that same thread through _Start,
                 // in which case the lines after the Abort do not run, so the timers stop first.
-                if (balloon_timer != null) balloon_timer.Change(-1,-1);
-                if (commit_timer != null) commit_timer.Change(-1, -1);
+                if (balloon_timer != null) balloon_timer.Change(Timeout.Infinite,Timeout.Infinite);
+                if (commit_timer != null) commit_timer.Change(Timeout.Infinite, Timeout.Infinite);
                 if (thread != null) thread.Abort();
             }catch{}
 
@@ -371,7 +371,7 @@ namespace svnbox
                     if (Command.Update(p)) ret = true;
                     break;
                 case SvnCommandType.Rename:
-                    // Rename expects "oldPath|newPath"; an argument without '|' throws
+                    // Rename expects "newPath|oldPath"; an argument without '|' throws
                     // IndexOutOfRangeException.
                     if (Command.Rename(p.Split('|')[0], p.Split('|')[1])) ret = true;
                     break;
