@@ -364,9 +364,8 @@ namespace svnbox
                 if (App.Profile.Get("wc", "path") == "")
                     return;
 
-                // The double negation reduces to Directory.Exists, so the folder opens only when
-                // it exists. Any failure is swallowed.
-                if (!Directory.Exists(App.Profile.Get("wc", "path")) == false)
+                // The folder opens only when it exists. Any failure is swallowed.
+                if (Directory.Exists(App.Profile.Get("wc", "path")))
                     System.Diagnostics.Process.Start(App.Profile.Get("wc", "path"));
                 
             }

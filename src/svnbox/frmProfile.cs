@@ -94,8 +94,8 @@ namespace svnbox
             // Anything but "1", including a missing key, unchecks the box. Since the designer
             // default is checked, that change fires the CheckedChanged handler, which writes "0"
             // back into the profile.
-            cbMonitorLoad.Checked = App.Profile.Get("global", "startupmonitor") == "1" ? true : false;
-            cbDesktopNotification.Checked = App.Profile.Get("global", "desktopnotif") == "1" ? true : false;
+            cbMonitorLoad.Checked = App.Profile.Get("global", "startupmonitor") == "1";
+            cbDesktopNotification.Checked = App.Profile.Get("global", "desktopnotif") == "1";
 
 
 			LoadListProfile();
@@ -366,7 +366,7 @@ namespace svnbox
         void cbStartupLoad_CheckedChanged(object sender, System.EventArgs e)
 		{
             if (cbStartupLoad.Checked)
-                rkApp.SetValue(rkAppName, Application.ExecutablePath.ToString());
+                rkApp.SetValue(rkAppName, Application.ExecutablePath);
             else              
                 rkApp.DeleteValue(rkAppName, false);
         }
