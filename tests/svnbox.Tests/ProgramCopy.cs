@@ -58,12 +58,6 @@ namespace svnbox.Tests
             return SvnServer.Output("xdotool", arguments).Trim();
         }
 
-        /// <summary>The windows of the running program whose title matches, as xdotool finds them.</summary>
-        public string Windows(string title, string options = "")
-        {
-            return XDoTool("search --onlyvisible " + options + " --pid " + Process.Id + " --name \"" + title + "\"");
-        }
-
         /// <summary>The shown windows of the running program whose title matches, as xdotool finds them.</summary>
         public string Windows(string title)
         {
