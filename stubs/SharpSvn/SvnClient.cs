@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml.Linq;
 using SharpSvn.Security;
 
@@ -173,12 +174,16 @@ namespace SharpSvn
             start.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
             using (Process process = Process.Start(start))
             {
-                var error = process.StandardError.ReadToEndAsync();
+                // Its own thread, not the thread pool: the watcher's events can hold every pool thread.
+                string error = null;
+                Thread errorReader = new Thread(() => error = process.StandardError.ReadToEnd());
+                errorReader.Start();
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                errorReader.Join();
                 if (process.ExitCode == 0) return output;
-                Match code = Regex.Match(error.Result, @"\bE(\d{6}):");
-                throw new SvnException(error.Result.Trim(), code.Success ? (SvnErrorCode)int.Parse(code.Groups[1].Value) : SvnErrorCode.SVN_NO_ERROR);
+                Match code = Regex.Match(error, @"\bE(\d{6}):");
+                throw new SvnException(error.Trim(), code.Success ? (SvnErrorCode)int.Parse(code.Groups[1].Value) : SvnErrorCode.SVN_NO_ERROR);
             }
         }
 

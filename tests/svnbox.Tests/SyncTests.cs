@@ -152,6 +152,18 @@ namespace svnbox.Tests
         }
 
         [Fact]
+        public void FileCreatedAfterAPullOfManyFilesIsCommitted()
+        {
+            string folder = StartSynced();
+            string many = host.Server.NewFolder();
+            for (int i = 0; i < 40; i++) File.WriteAllText(Path.Combine(many, "many" + i + ".txt"), "x");
+            host.Server.Svn("import -m elsewhere " + many + " " + host.Server.Url);
+            Assert.True(AppHost.WaitFor(() => Directory.GetFiles(folder, "many*").Length == 40));
+            File.WriteAllText(Path.Combine(folder, "after-pull.txt"), "x");
+            Assert.True(AppHost.WaitFor(() => InRepository("after-pull.txt")));
+        }
+
+        [Fact]
         public void ConflictIsPostponedAndMonitoringGoesOn()
         {
             string file = Path.Combine(SyncedWithFile("both.txt", "base\n"), "both.txt");
