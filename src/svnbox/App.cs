@@ -162,7 +162,7 @@ namespace svnbox
             }
             else
             {
-                ActivityForm.txtLog.Text += s + "\r\n";
+                ActivityForm.txtLog.AppendText(s + "\r\n");
             }
         }
 

@@ -14,9 +14,10 @@ namespace svnbox
 		{
 			InitializeComponent();
 			// The text box gets its handle on the thread that makes the window, so App.Log sees
-			// InvokeRequired on every other thread and hands each line over to this one.
+			// InvokeRequired on every other thread and hands each line over to this one. Reading
+			// Handle makes it even while the window is hidden, which CreateControl doesn't.
 			CreateHandle();
-			txtLog.CreateControl();
+			var handle = txtLog.Handle;
 		}
 
 		void Hide(object sender, FormClosingEventArgs e)

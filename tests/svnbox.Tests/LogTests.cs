@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
 using Microsoft.VisualBasic.ApplicationServices;
 using Xunit;
@@ -17,8 +18,17 @@ namespace svnbox.Tests
         }
 
         [Fact]
-        public void TraceLinesReachTheActivityLogAndWindowWithTheTimeInFront()
+        public void TraceLinesReachTheActivityLogAndWindowOnItsThreadWithTheTimeInFront()
         {
+            // A window never shown, as after a first start: lines of other threads still reach its
+            // text box on the thread that made it.
+            bool writtenElsewhere = false;
+            AppHost.Ui(() =>
+            {
+                Thread ui = Thread.CurrentThread;
+                App.ActivityForm = new frmActivity();
+                App.ActivityForm.txtLog.TextChanged += (sender, e) => writtenElsewhere |= Thread.CurrentThread != ui;
+            });
             string line = "trace " + Guid.NewGuid();
             Debug.WriteLine(line);
             // Read as the tracer writes it, shared: a writer aborted by a stop may still hold it.
@@ -26,6 +36,7 @@ namespace svnbox.Tests
                 Assert.Contains(line, log.ReadToEnd());
             Assert.True(AppHost.WaitFor(() => AppHost.Ui(() => App.ActivityForm.txtLog.Text).Contains(" " + line)));
             Assert.Matches(@"\d\d:\d\d:\d\d " + line, AppHost.Ui(() => App.ActivityForm.txtLog.Text));
+            Assert.False(writtenElsewhere);
         }
 
         static string ExceptionLog

@@ -88,9 +88,6 @@ namespace svnbox.Tests
             Assert.False(App.ActivityForm.IsDisposed);
             AppHost.Click("btnTest");
             Assert.True(AppHost.Ui(() => App.ActivityForm.Visible));
-            // Once shown, Mono's text box takes seconds to lay out all its lines again for each new
-            // one. The tests after this one get a window never shown, as a first start has.
-            AppHost.Ui(() => { App.ActivityForm.Hide(); App.ActivityForm = new frmActivity(); });
         }
 
         [Fact]
