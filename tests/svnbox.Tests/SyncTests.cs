@@ -107,12 +107,15 @@ namespace svnbox.Tests
             string file = Path.Combine(folder, "push.txt");
             File.WriteAllText(file, "one");
             Assert.True(AppHost.WaitFor(() => InRepository("push.txt")));
-            // svn takes the file's size and time as the commit ends; an edit in that moment goes unseen.
+            // svn takes the file's size and time as the commit ends, and the root update after it
+            // holds the working copy's lock: a change in that moment goes unseen or fails.
             Thread.Sleep(1500);
             File.WriteAllText(file, "two two");
             Assert.True(AppHost.WaitFor(() => host.Server.Svn("cat " + host.Server.Url + "/push.txt") == "two two"));
+            Thread.Sleep(1500);
             File.Move(file, Path.Combine(folder, "pushed.txt"));
             Assert.True(AppHost.WaitFor(() => InRepository("pushed.txt") && !InRepository("push.txt")));
+            Thread.Sleep(1500);
             File.Delete(Path.Combine(folder, "pushed.txt"));
             Assert.True(AppHost.WaitFor(() => !InRepository("pushed.txt")));
         }
